@@ -1,0 +1,59 @@
+// Stand-in for the ad service's glue (gameConfigs, GameConfigs2015, PlusButtonsAPIExample): no ad
+// network, Google+ or share sheet here. Each prints what it is asked to show.
+using UnityEngine;
+
+public class gameConfigs : MonoBehaviour
+{
+	public static gameConfigs mee;
+	public static string MENU_page = "Menu", INGAME_page = "InGame", LEVELCOMPLETE_page = "LevelComplete", LEVELFAIL_page = "LevelFail";
+	public static float LcAdDelay = 1, LfAdDelay = 1;
+	public static bool ForMobile = true;
+	public static string NoAdsDone = "NoAdsDone";
+	public static string shareDynamicLink = "https://example.com/share";
+	public string shareText = "Play and challenge me!";
+
+	void Awake ()
+	{
+		mee = this;
+	}
+
+	public void runActions (string page, int level, int theme)
+	{
+		Debug.Log ("Ad shown: " + page + " (level " + level + ", theme " + theme + ")");
+	}
+
+	public void loadAdmobForMenu ()
+	{
+		Debug.Log ("Ad loaded: Admob for " + MENU_page);
+	}
+
+	public void ShareNativePopup (string link, string title, string text)
+	{
+		Debug.Log ("Share: " + title + " - " + text + " " + link);
+	}
+}
+
+public static class GameConfigs2015
+{
+	public static bool ShowAchievementsOnSignIn, ShowLeaderBoardsOnSignIn;
+
+	public static void myClicksfun (string what)
+	{
+		Debug.Log ("Clicks: " + what);
+	}
+}
+
+public class PlusButtonsAPIExample : MonoBehaviour
+{
+	public static PlusButtonsAPIExample mee;
+
+	void Awake ()
+	{
+		mee = this;
+	}
+
+	public void HideButtons ()
+	{
+		Debug.Log ("Google+ buttons hidden");
+	}
+}
