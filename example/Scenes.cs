@@ -160,7 +160,6 @@ public static class Scenes
 		cart.AddComponent<Animator> ();
 		RPlayer rp = cart.AddComponent<RPlayer> ();
 		GameCheck gc = cart.AddComponent<GameCheck> ();
-		cart.AddComponent<CollisionChecker> ();
 		gc.cart1 = Make ("Cart1", cart);
 		gc.cart2 = Make ("Cart2", cart);
 		gc.cart3 = Make ("Cart3", cart);
@@ -179,6 +178,8 @@ public static class Scenes
 		GameObject character = Make ("Character", cart);
 		character.AddComponent<Animator> ();
 		character.AddComponent<CharacterAnimController> ();
+		// Without a collider of its own: a hit on the cart's would pause a shielded cart for good.
+		character.AddComponent<CollisionChecker> ();
 		UpgradeController uc = Make ("UpgradeController").AddComponent<UpgradeController> ();
 		uc.Shield = Make ("Shield", cart, active: false);
 		uc.magnet = Make ("CharMagnet", cart);
