@@ -48,9 +48,8 @@ void Awake()
 	}
 		public void ResetCoin()
 		{
-		// Restores the local position, then the world position, both captured in Awake.
+		// Restores the local position captured in Awake, on the piece wherever it now is.
 		transform.localPosition=pos;	
-			transform.position=globalpos;	
 		gameObject.SetActive(true);
 
 				transform.localScale=new Vector3(1,1,1);

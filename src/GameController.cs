@@ -6,6 +6,11 @@ public class GameController : MonoBehaviour
 		public static bool GamePaused = false;
 		public static int _totalkeys = 10;
 
+		void Awake ()
+		{
+				GetSavedCoins ();
+		}
+
 
 		public static int GetSavedCoins ()
 		{

@@ -448,6 +448,7 @@ public class LoopControl : MonoBehaviour
     int cnt;
     void Update()
     {
+        help.SetActive(_help && id < 6);
         cnt++;
         if (cnt >= 100)
             cnt = 0;

@@ -455,6 +455,7 @@ public class Upgrade : MonoBehaviour {
             ShowStore();
         }
 
+        GameController.SaveCoins();
         coins.text = GameController._totalkeys.ToString();
 
         // Refreshes the buttons so a cart just bought shows Select instead of Buy.
@@ -581,11 +582,12 @@ public class Upgrade : MonoBehaviour {
     public void BuyMagnet()
     {
        // At level 0 the price is 0, so this branch is taken and deducts nothing. The balance is
-       // saved right after the deduction.
+       // saved right after the deduction, and the next magnet lasts 5 s × (level + 1).
        if(GameController._totalkeys >= (_mag*5))
        {
            GameController._totalkeys -= (_mag*5);
            GameController.SaveCoins();
+           _magnetictimer = 5 * (_mag + 1);
        }
        else
        {
@@ -626,6 +628,7 @@ public class Upgrade : MonoBehaviour {
        {
            GameController._totalkeys -= (_shield*5);
            GameController.SaveCoins();
+           _shieldtimer = 5 * (_shield + 1);
        }
        else
        {
@@ -666,6 +669,7 @@ public class Upgrade : MonoBehaviour {
        {
            GameController._totalkeys -=(_spr*5);
            GameController.SaveCoins();
+           _sprinttimer = 5 * (_spr + 1);
        }
        else
        {
@@ -706,6 +710,7 @@ public class Upgrade : MonoBehaviour {
        {
            GameController._totalkeys -= (_doubler*5);
            GameController.SaveCoins();
+           _doubletimer = 5 * (_doubler + 1);
        }
        else
        {
