@@ -188,7 +188,7 @@ public static class Scenes
 		uc.power2 = Make ("Char2x", cart);
 		uc.coineff = Make ("CoinEffect", cart, active: false);
 
-		GameObject cam = Make ("Main Camera", null, 0, 10, -20);
+		GameObject cam = Make ("MainCamera", null, 0, 10, -20);
 		cam.AddComponent<Camera> ();
 		cam.AddComponent<CamFollow> ().Target = cart.transform;
 		Make ("EffPos", cam, 0, -2, 10);
@@ -248,7 +248,7 @@ public static class Scenes
 			car.AddComponent<Rigidbody> ();
 			car.AddComponent<Runner_Car> ();
 		}
-		GameObject cam = Make ("Main Camera", null, 0, 5, -10);
+		GameObject cam = Make ("MainCamera", null, 0, 5, -10);
 		cam.AddComponent<Camera> ();
 		Shader shader = Art<Shader> ("ImageEffectShader");
 		Texture ramp = Art<Texture> ("Ramp");

@@ -180,7 +180,7 @@ public class JobTests
 	{
 		Game.Start ("InGame");
 		Assert.True (RPlayer.vspeed < 0.1f);
-		Transform cam = GameObject.Find ("Main Camera").transform;
+		Transform cam = GameObject.Find ("MainCamera").transform;
 		float tyre = 0;
 		Host.Run (2.1f);
 		Assert.Equal (0.9f, RPlayer.vspeed, 2);
@@ -286,7 +286,7 @@ public class JobTests
 		Assert.Contains ("Sound Sound: Clip2", Game.Log);
 		Host.Run (0.2f);
 		Transform blast = GameObject.Find ("Blast(Clone)").transform;
-		Assert.Equal ("Main Camera", blast.parent.name);
+		Assert.Equal ("MainCamera", blast.parent.name);
 		Assert.Equal (GameObject.Find ("EffPos").transform.localPosition, blast.localPosition);
 		Assert.False (Game.Active ("Rail"));
 		Assert.False (Game.Active ("SaveMe"));
@@ -362,9 +362,9 @@ public class JobTests
 		foreach (string m in new[] { "HideChar", "LeftJumpChar", "RightJumpChar", "RailJump", "LookBack" })
 			Game.Click ("Character", m);
 		Assert.Equal (new[] { "HideChar", "LeftJump", "RightJump", "RailJump", "LookBack" }, Game.Find<Animator> ("Character").triggers);
-		Game.Click ("Main Camera", "CrashShake");
+		Game.Click ("MainCamera", "CrashShake");
 		Host.Run (0.5f);
-		Assert.NotEqual (0, GameObject.Find ("Main Camera").transform.position.x);
+		Assert.NotEqual (0, GameObject.Find ("MainCamera").transform.position.x);
 		Assert.Contains ("running:", Game.Log);
 	}
 
@@ -516,7 +516,7 @@ public class JobTests
 	public void Job22_ImageEffects ()
 	{
 		Game.Start ("Runner");
-		GameObject cam = GameObject.Find ("Main Camera");
+		GameObject cam = GameObject.Find ("MainCamera");
 		Assert.Equal (0.04f, MaterialOf (cam.GetComponent<EdgeDetectEffect> ()).GetFloat ("_Treshold"), 5);
 		Assert.Equal ("Ramp", MaterialOf (cam.GetComponent<ColorCorrectionEffect> ()).GetTexture ("_RampTex").name);
 		Assert.Equal (0, MaterialOf (cam.GetComponent<GrayscaleEffect> ()).GetFloat ("_RampOffset"));

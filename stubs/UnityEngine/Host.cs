@@ -127,11 +127,9 @@ namespace UnityEngine
 		static List<MonoBehaviour> Live ()
 		{
 			List<MonoBehaviour> live = new List<MonoBehaviour> ();
-			foreach (GameObject g in objects)
-				if (g.activeInHierarchy)
-					foreach (Component c in g.components)
-						if (c is MonoBehaviour && ((MonoBehaviour)c).enabledCalled)
-							live.Add ((MonoBehaviour)c);
+			foreach (MonoBehaviour b in Object.FindObjectsOfType<MonoBehaviour> ())
+				if (b.enabledCalled)
+					live.Add (b);
 			return live;
 		}
 
@@ -399,11 +397,9 @@ namespace UnityEngine
 		static List<Collider> Colliders ()
 		{
 			List<Collider> found = new List<Collider> ();
-			foreach (GameObject g in objects)
-				if (g.activeInHierarchy)
-					foreach (Component c in g.components)
-						if (c is Collider && ((Collider)c).enabled)
-							found.Add ((Collider)c);
+			foreach (Collider c in Object.FindObjectsOfType<Collider> ())
+				if (c.enabled)
+					found.Add (c);
 			return found;
 		}
 
@@ -448,9 +444,9 @@ namespace UnityEngine
 		static void Fall ()
 		{
 			List<Collider> all = Colliders ();
-			foreach (GameObject g in objects.ToArray ()) {
-				Rigidbody body = g.GetComponent<Rigidbody> ();
-				if (!body || !body.useGravity || !g.activeInHierarchy)
+			foreach (Rigidbody body in Object.FindObjectsOfType<Rigidbody> ()) {
+				GameObject g = body.gameObject;
+				if (!body.useGravity)
 					continue;
 				Collider own = g.GetComponent<Collider> ();
 				bool resting = false;
@@ -465,9 +461,9 @@ namespace UnityEngine
 
 		static void Render ()
 		{
-			foreach (GameObject g in objects.ToArray ()) {
-				Camera cam = g.GetComponent<Camera> ();
-				if (!cam || !cam.enabled || !g.activeInHierarchy)
+			foreach (Camera cam in Object.FindObjectsOfType<Camera> ()) {
+				GameObject g = cam.gameObject;
+				if (!cam.enabled)
 					continue;
 				RenderTexture image = new RenderTexture (cam.backgroundColor);
 				foreach (Component c in g.components.ToArray ())
