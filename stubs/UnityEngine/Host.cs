@@ -218,6 +218,8 @@ namespace UnityEngine
 				Destroy (child.gameObject);
 			foreach (Component c in g.components)
 				c.destroyed = true;
+			if (g.transform.parent)
+				g.transform.parent.children.Remove (g.transform);
 			g.destroyed = true;
 			objects.Remove (g);
 			timers.RemoveAll (t => t.owner.gameObject == g);
