@@ -67,6 +67,11 @@ public class iTween : MonoBehaviour
 		return t;
 	}
 
+	bool Flag (string key)
+	{
+		return args.ContainsKey (key) && (bool)args [key];
+	}
+
 	float Number (string key, float otherwise)
 	{
 		return args.ContainsKey (key) ? Convert.ToSingle (args [key]) : otherwise;
@@ -90,7 +95,7 @@ public class iTween : MonoBehaviour
 	Vector3 Current ()
 	{
 		if (kind == "move")
-			return args.ContainsKey ("islocal") && (bool)args ["islocal"] ? transform.localPosition : transform.position;
+			return Flag ("islocal") ? transform.localPosition : transform.position;
 		if (kind == "scale")
 			return transform.localScale;
 		if (kind == "rotate")
@@ -113,7 +118,7 @@ public class iTween : MonoBehaviour
 
 	void Update ()
 	{
-		float dt = args.ContainsKey ("ignoretimescale") && (bool)args ["ignoretimescale"] ? Time.unscaledDeltaTime : Time.deltaTime;
+		float dt = Flag ("ignoretimescale") ? Time.unscaledDeltaTime : Time.deltaTime;
 		if (delay > 0) {
 			delay -= dt;
 			return;
@@ -139,7 +144,7 @@ public class iTween : MonoBehaviour
 
 	void Apply (Vector3 v)
 	{
-		if (kind == "move" && args.ContainsKey ("islocal") && (bool)args ["islocal"])
+		if (kind == "move" && Flag ("islocal"))
 			transform.localPosition = v;
 		else if (kind == "move")
 			transform.position = v;

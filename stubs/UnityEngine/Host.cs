@@ -445,11 +445,13 @@ namespace UnityEngine
 
 		static void Fall ()
 		{
-			List<Collider> all = Colliders ();
+			List<Collider> all = null;
 			foreach (Rigidbody body in Object.FindObjectsOfType<Rigidbody> ()) {
 				GameObject g = body.gameObject;
 				if (!body.useGravity)
 					continue;
+				if (all == null)
+					all = Colliders ();
 				Collider own = g.GetComponent<Collider> ();
 				bool resting = false;
 				foreach (Collider c in all)
