@@ -1,5 +1,6 @@
 // The host's part: loads the scene named on the command line (Menu by default) and reads commands,
-// one a line, until the end of input: wait SECONDS, click OBJECT METHOD [NUMBER], show.
+// one a line, until the end of input: wait SECONDS, click OBJECT METHOD [VALUE] (a number or a word,
+// as the method takes), show.
 using System;
 using System.Globalization;
 using UnityEngine;
@@ -17,11 +18,11 @@ public static class Program
 			if (w.Length == 2 && w [0] == "wait")
 				Host.Run (float.Parse (w [1], CultureInfo.InvariantCulture));
 			else if (w.Length >= 3 && w [0] == "click")
-				Click (w [1], w [2], w.Length > 3 ? (object)float.Parse (w [3], CultureInfo.InvariantCulture) : null);
+				Click (w [1], w [2], w.Length > 3 ? w [3] : null);
 			else if (w.Length == 1 && w [0] == "show")
 				Show ();
 			else if (w.Length > 0)
-				Console.WriteLine ("Commands: wait SECONDS | click OBJECT METHOD [NUMBER] | show");
+				Console.WriteLine ("Commands: wait SECONDS | click OBJECT METHOD [VALUE] | show");
 		}
 	}
 

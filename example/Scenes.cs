@@ -121,8 +121,14 @@ public static class Scenes
 			up.springstrips [i] = Button ("SpringStrip" + i, up.booster_box).GetComponent<Image> ();
 			up.doublerstrips [i] = Button ("DoublerStrip" + i, up.booster_box).GetComponent<Image> ();
 		}
-		Make ("InAppPurchaseManager").AddComponent<InAppPurchaseManager> ();
+		// Built at the first Menu load and kept across loads, as a first scene never loaded again would hold them.
+		if (GameObject.Find ("InAppPurchaseManager"))
+			return;
+		GameObject shop = Make ("InAppPurchaseManager");
+		shop.AddComponent<InAppPurchaseManager> ();
+		Object.DontDestroyOnLoad (shop);
 		GameObject push = Make ("PushNotificator");
+		Object.DontDestroyOnLoad (push);
 		push.AddComponent<PushNotificator> ();
 		push.AddComponent<PushNotificationsAndroid> ();
 		GameObject async = Make ("AsyncLevelLoadingAnim");
@@ -148,6 +154,7 @@ public static class Scenes
 
 	static void InGame ()
 	{
+		Make ("GameController").AddComponent<GameController> ();
 		GameObject[] pieces = new GameObject[101];
 		for (int i = 0; i < pieces.Length; i++)
 			pieces [i] = Piece (i);

@@ -32,12 +32,15 @@ void Awake()
 					
 				UpgradeController.obj.ShowCEff();
 
+				// A coin the magnet pulled was counted in Update.
+				if(!moved){
 					if(Upgrade.power2on){
 						GameController._coinscollected+=2;
 					}
 					else{
 						GameController._coinscollected++;
 						}
+				}
 
 
 							// Blocks a second count from the same coin until ResetCoin clears it.

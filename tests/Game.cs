@@ -43,12 +43,15 @@ static class Game
 	static Dictionary<FieldInfo, object> Snapshot ()
 	{
 		Dictionary<FieldInfo, object> values = new Dictionary<FieldInfo, object> ();
-		foreach (Assembly a in new[] { typeof(Upgrade).Assembly, typeof(Host).Assembly })
-			foreach (Type t in a.GetTypes ())
-				if (!t.ContainsGenericParameters)
-					foreach (FieldInfo f in t.GetFields (BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-						if (!f.IsLiteral && !f.IsInitOnly)
-							values [f] = f.GetValue (null);
+		List<Type> types = new List<Type> (typeof(Upgrade).Assembly.GetTypes ());
+		types.AddRange (typeof(Host).Assembly.GetTypes ());
+		// The closed generic singleton the plug-in keeps is not among an assembly's types.
+		types.Add (typeof(SingletonBase<Pushwoosh>));
+		foreach (Type t in types)
+			if (!t.ContainsGenericParameters)
+				foreach (FieldInfo f in t.GetFields (BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+					if (!f.IsLiteral && !f.IsInitOnly)
+						values [f] = f.GetValue (null);
 		return values;
 	}
 

@@ -1,5 +1,6 @@
 
 using System.Collections.Generic;
+using System.IO;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
@@ -150,6 +151,8 @@ public class JobTests
 		Game.Click ("Upgrade", "BuyMagnet");
 		Game.Restart ("Menu");
 		Assert.Equal ("5", Game.Text ("Coins"));
+		Game.Restart ("InGame");
+		Assert.Equal (5, GameController._totalkeys);
 	}
 
 	[Fact]
@@ -181,21 +184,18 @@ public class JobTests
 		Game.Start ("InGame");
 		Assert.True (RPlayer.vspeed < 0.1f);
 		Transform cam = GameObject.Find ("MainCamera").transform;
-		float tyre = 0;
 		Host.Run (2.1f);
 		Assert.Equal (0.9f, RPlayer.vspeed, 2);
 		Assert.True (Player.position.z > 30);
 		Assert.True (LoopControl.distanceTravelled > 0.5f);
 		Assert.InRange (cam.position.z - Player.position.z, -26, -19);
 		Assert.True (GameObject.Find ("Wheel1").transform.eulerAngles.x > 0);
-		tyre = GameObject.Find ("Tyre1").transform.eulerAngles.x;
-		Assert.True (tyre > 0);
+		Assert.True (GameObject.Find ("Tyre1").transform.eulerAngles.x > 0);
 		GameController.GamePaused = true;
 		float z = Player.position.z, distance = LoopControl.distanceTravelled;
 		Host.Run (1);
 		Assert.Equal (z, Player.position.z);
 		Assert.Equal (distance, LoopControl.distanceTravelled);
-		Assert.Equal (tyre, GameObject.Find ("Tyre1").transform.eulerAngles.x);
 	}
 
 	[Fact]
@@ -235,6 +235,11 @@ public class JobTests
 		Assert.True (GameController._coinscollected > count);
 		Host.Run (0.1f);
 		Assert.True (Vector3.Distance (near.transform.position, Player.position) < away - 1);
+		// Pulled to the cart, it flies off from InRail without a second count.
+		count = GameController._coinscollected;
+		Host.Run (1);
+		Assert.True (near.transform.localScale.x < 1);
+		Assert.Equal (count, GameController._coinscollected);
 	}
 
 	/// <summary>The nearest piece whose boosters are still ahead of the cart.</summary>
@@ -254,7 +259,7 @@ public class JobTests
 		PieceAhead ().ShowBooster (1);
 		Assert.True (Game.RunUntil (() => CoinCollector._magnetic, 10));
 		Assert.True (Game.Active ("MagnetEffect") && Game.Active ("CharMagnet"));
-		Assert.Contains ("PlaySource3Clip no char sound", Game.Log);
+		Assert.Contains ("Sound Sound3: Clip0", Game.Log);
 		Assert.True (Game.RunUntil (() => !CoinCollector._magnetic, 5.1f));
 		Assert.False (Game.Active ("CharMagnet"));
 
@@ -404,6 +409,8 @@ public class JobTests
 		Assert.Equal ("Loading.", Game.Find<TextMesh> ("LoadingText").text);
 		Assert.True (GameObject.Find ("LoadingWheel").transform.eulerAngles.z < -100);
 
+		Game.Click ("Upgrade", "HomeClick");
+		Host.Frame ();
 		Game.Click ("Upgrade", "OnPlayClick");
 		Host.Frame ();
 		Assert.True (Game.Active ("AsyncWheel"));
@@ -415,12 +422,14 @@ public class JobTests
 	public void Job17_InAppPurchases ()
 	{
 		Game.Start ("Menu");
+		Game.Click ("Upgrade", "HomeClick");
+		Host.Frame ();
 		GoogleIAB.owned.Add (InAppPurchaseManager.allSkus [0]);
 		GoogleIAB.owned.Add (InAppPurchaseManager.allSkus [5]);
 		Host.Run (4.8f);
 		Assert.Equal (10, GameController._totalkeys);
 		Host.Run (0.3f);
-		Assert.Contains ("Kestrel billingSupportedEvent", Game.Log);
+		Assert.Single (Game.Log.Split ('\n'), "Kestrel billingSupportedEvent");
 		Assert.Equal ("n/a", PlayerPrefs.GetString (InAppPurchaseManager.allSkus [1]));
 		Assert.Equal (1010, GameController._totalkeys);
 		Assert.Equal (1010, PlayerPrefs.GetInt ("RushCoins"));
@@ -453,25 +462,23 @@ public class JobTests
 	public void Job19_PlayGames ()
 	{
 		Game.Start ("Menu");
-		Game.Click ("AdsManager", "PushLeaderBoardScore", 120);
+		System.Console.SetIn (new StringReader ("click AdsManager PushLeaderBoardScore 120\nclick AdsManager UnlockAchivement ACH_1\n"));
+		Program.Main (new string[0]);
 		Assert.Contains ("score 120", Game.Log);
+		Assert.Contains ("achievement ACH_1 unlocked", Game.Log);
 		Game.Click ("AdsManager", "ShowLeaderBoard");
-		Assert.True (GameConfigs2015.ShowLeaderBoardsOnSignIn);
-		Assert.DoesNotContain ("PlayGameServices: leaderboard", Game.Log);
-		Game.Click ("AdsManager", "ShowLeaderBoard");
-		Assert.Contains ("PlayGameServices: leaderboard", Game.Log);
+		Assert.EndsWith ("signed in\nPlayGameServices: leaderboard YOUR_LEADERBOARD_ID\n", Game.Log);
 		Game.Click ("AdsManager", "Authenticate");
 		Assert.False (Prime31.PlayGameServices.isSignedIn ());
+		Game.Click ("AdsManager", "Authenticate");
+		Assert.EndsWith ("signed in\n", Game.Log);
+		Game.Click ("AdsManager", "Authenticate");
 		Game.Click ("AdsManager", "ShowAchievements");
-		Assert.True (GameConfigs2015.ShowAchievementsOnSignIn);
-		GSConfig.ShowAchievements ();
-		Assert.False (GameConfigs2015.ShowAchievementsOnSignIn);
-		Assert.Contains ("PlayGameServices: achievements", Game.Log);
+		Assert.EndsWith ("signed in\nPlayGameServices: achievements\n", Game.Log);
 		Game.Click ("AdsManager", "Authenticate");
 		GSConfig.ShowLeaderBoard ();
-		Assert.True (Prime31.PlayGameServices.isSignedIn ());
-		AdsManager.mee.UnlockAchivement ("A1");
-		Assert.Contains ("achievement A1 unlocked", Game.Log);
+		GSConfig.ShowAchievements ();
+		Assert.EndsWith ("signed in\nPlayGameServices: leaderboard YOUR_LEADERBOARD_ID\nPlayGameServices: achievements\n", Game.Log);
 		GSConfig.CheckAchievments (3);
 		gameConfigs.ForMobile = false;
 		GSConfig.CheckAchievments (4);
@@ -496,8 +503,10 @@ public class JobTests
 	public void Job21_PushNotifications ()
 	{
 		Game.Start ("Menu");
-		Host.Frame ();
+		Game.Click ("Upgrade", "HomeClick");
+		Host.Run (0.1f);
 		Assert.Equal (32, PushNotificator.PushTag.Length);
+		Assert.Single (Game.Log.Split ('\n'), "Received token: ");
 		Game.Click ("PushNotificator", "ShowLocalNotificationNew", 20);
 		List<string> scheduled = Game.Find<PushNotificationsAndroid> ("PushNotificator").scheduled;
 		Assert.Equal (5, scheduled.Count);

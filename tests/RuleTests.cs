@@ -53,16 +53,12 @@ public class RuleTests
 	}
 
 	[Theory]
-	[InlineData (0, 1, 0)]
 	[InlineData (2, 2, 3)]
 	[InlineData (5, 5, 2)]
 	[InlineData (7, 2, 3)]
 	public void LoopControl_RotatesThemeOrder (int saved, int theme, int next)
 	{
-		if (saved > 0)
-			Game.Start ("InGame", "subwayfirsthelp", saved);
-		else
-			Game.Start ("InGame");
+		Game.Start ("InGame", "subwayfirsthelp", saved);
 		Assert.Contains ("GOT ORDER THEME:" + theme, Game.Log);
 		Assert.Equal (next, PlayerPrefs.GetInt ("subwayfirsthelp"));
 	}

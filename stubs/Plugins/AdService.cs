@@ -1,5 +1,7 @@
 // Stand-in for the ad service's glue (gameConfigs, GameConfigs2015, PlusButtonsAPIExample): no ad
 // network, Google+ or share sheet here. Each prints what it is asked to show.
+using System;
+using Prime31;
 using UnityEngine;
 
 public class gameConfigs : MonoBehaviour
@@ -36,6 +38,17 @@ public class gameConfigs : MonoBehaviour
 public static class GameConfigs2015
 {
 	public static bool ShowAchievementsOnSignIn, ShowLeaderBoardsOnSignIn;
+
+	/// <summary>When a sign-in completes: shows what was asked for while signed out, on the game's
+	/// GSConfig.LeaderBoardID (read by name: the glue sits in the game's own assembly).</summary>
+	public static void OnSignIn ()
+	{
+		if (ShowLeaderBoardsOnSignIn)
+			PlayGameServices.showLeaderboard ((string)Type.GetType ("GSConfig, Assembly-CSharp").GetField ("LeaderBoardID").GetValue (null));
+		if (ShowAchievementsOnSignIn)
+			PlayGameServices.showAchievements ();
+		ShowLeaderBoardsOnSignIn = ShowAchievementsOnSignIn = false;
+	}
 
 	public static void myClicksfun (string what)
 	{

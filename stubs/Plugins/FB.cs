@@ -7,7 +7,6 @@ using UnityEngine;
 public class FBResult
 {
 	public string Error;
-	public string Text;
 }
 
 public static class FB
@@ -31,7 +30,7 @@ public static class FB
 		UserId = "local-user";
 		Debug.Log ("FB: logged in as " + UserId + " (" + scope + ")");
 		onHideUnity (true);
-		callback (new FBResult { Text = UserId });
+		callback (new FBResult ());
 	}
 
 	public static void Feed (string toId, string link, string linkName, string linkCaption, string linkDescription,
@@ -41,6 +40,6 @@ public static class FB
 		onHideUnity (false);
 		Debug.Log ("FB: feed to " + toId + ": " + linkName + " - " + linkDescription + " " + link);
 		onHideUnity (true);
-		callback (new FBResult { Text = "posted" });
+		callback (new FBResult ());
 	}
 }

@@ -1,5 +1,6 @@
 // Stand-in for Prime31's Play Game Services plug-in: no Google sign-in here. It keeps a local
-// signed-in state and the achievements unlocked, and prints what it is asked to do.
+// signed-in state and the achievements unlocked, and prints what it is asked to do. A completed
+// sign-in is handed on to the glue (GameConfigs2015.OnSignIn).
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -19,6 +20,7 @@ namespace Prime31
 		{
 			signedIn = true;
 			Debug.Log ("PlayGameServices: signed in");
+			GameConfigs2015.OnSignIn ();
 		}
 
 		public static void signOut ()

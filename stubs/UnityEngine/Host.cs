@@ -100,7 +100,6 @@ namespace UnityEngine
 			Time.deltaTime = Step * Time.timeScale;
 			Time.unscaledDeltaTime = Step;
 			now += Time.deltaTime;
-			Time.time = (float)now;
 			foreach (MonoBehaviour b in Live ())
 				if (!b.started && b.enabledCalled) {
 					b.started = true;

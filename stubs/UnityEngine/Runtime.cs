@@ -8,7 +8,7 @@ namespace UnityEngine
 {
 	public static class Time
 	{
-		public static float deltaTime, unscaledDeltaTime, time;
+		public static float deltaTime, unscaledDeltaTime;
 		public static float timeScale = 1;
 	}
 
@@ -40,9 +40,9 @@ namespace UnityEngine
 					values = new Dictionary<string, string> ();
 					if (File.Exists (loadedFrom))
 						foreach (string line in File.ReadAllLines (loadedFrom)) {
-							int tab = line.IndexOf ('\t');
-							if (tab > 0)
-								values [line.Substring (0, tab)] = line.Substring (tab + 1);
+							int gap = line.IndexOfAny (new char[] { '\t', ' ' });
+							if (gap > 0)
+								values [line.Substring (0, gap)] = line.Substring (gap + 1);
 						}
 				}
 				return values;

@@ -118,7 +118,7 @@ namespace UnityEngine
 
 	public enum HideFlags { None = 0, HideAndDontSave = 61 }
 
-	public enum RuntimePlatform { WindowsEditor = 7, IPhonePlayer = 8, Android = 11 }
+	public enum RuntimePlatform { Android = 11 }
 
 	public class AddComponentMenu : Attribute
 	{
