@@ -44,7 +44,7 @@ public class BallController : MonoBehaviour {
 	}
 	void CheckIndex()
 	{
-		if(Vector3.Distance(transform.position,RTest.patharray[targetindex])<=0.01f)
+		if(Vector3.Distance(transform.position,RTest.patharray[targetindex])<=0.01f && targetindex<RTest.patharray.Count-1)
 			targetindex++;
 	}
 	void OnMouseDown()
@@ -55,7 +55,7 @@ public class BallController : MonoBehaviour {
 	}
 	Vector3 GetBackPoint()
 	{
-		Vector3 endpoint=Vector3.zero;
+		Vector3 endpoint=RTest.patharray[_backindex];
 		// If the previous point is closer than 2.5, the rest of the distance carries on toward the
 		// point before it. For example, 1 unit away leaves 1.5 beyond it.
 		if(Vector3.Distance(transform.position,RTest.patharray[_backindex])<2.5f)

@@ -46,7 +46,7 @@ public class CamFollow : MonoBehaviour {
 	{
 		while (counter<50) {
 			Vector3 pos=transform.position;
-			pos.x=Mathf.Sin(counter)*xplus;
+			pos.x=xpos+Mathf.Sin(counter)*(xplus-xpos);
 			transform.position=pos;
 			counter+=0.1f;
 			if(xplus>xpos)
@@ -54,5 +54,6 @@ public class CamFollow : MonoBehaviour {
 			print ("running:"+counter);
 			yield return new WaitForSeconds(0.001f);			
 		}
+		_onShake=false;
 	}
 }

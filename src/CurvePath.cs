@@ -34,9 +34,9 @@ public class CurvePath : MonoBehaviour {
 	{
 		List<Vector3> points=new List<Vector3>();
 		points.Clear();
-		for(float i=0;i<=1;i+=0.1f)
+		for(int i=0;i<=10;i++)
 		{
-			Vector3 pnt = GetCurvePoint2(pp1,pp2,pp3,pp4,i);
+			Vector3 pnt = GetCurvePoint2(pp1,pp2,pp3,pp4,i*0.1f);
 			points.Add(pnt);
 		}
 		return points;
@@ -46,9 +46,9 @@ public class CurvePath : MonoBehaviour {
 	{
 		List<Vector3> points=new List<Vector3>();
 		points.Clear();
-		for(float i=0;i<=1;i+=0.1f)
+		for(int i=0;i<=10;i++)
 		{
-			Vector3 pnt = GetCurvePoint2(pp1,pp2,pp3,pp4,i);
+			Vector3 pnt = GetCurvePoint2(pp1,pp2,pp3,pp4,i*0.1f);
 			points.Add(pnt);
 		}
 		int pos1 = 0;

@@ -295,7 +295,7 @@ public class LoopControl : MonoBehaviour
     List<GameObject> Pool = new List<GameObject>();
     void AddPiece()
     {
-        int pcpiece = pieceorder[id];
+        int pcpiece = pieceorder[id % pieceorder.Length];
 
         bool found = false;
         GameObject n_pc = null;

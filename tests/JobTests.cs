@@ -176,6 +176,11 @@ public class JobTests
 			if (c.name == "MagneticBooster" || c.name == "ShieldBooster" || c.name == "SpringJump" || c.name == "2x")
 				shown++;
 		Assert.Equal (1, shown);
+		// Past the end of the order the track starts the order again.
+		int[] order = (int[])typeof(LoopControl).GetField ("pieceorder", BindingFlags.NonPublic | BindingFlags.Instance).GetValue (LoopControl.obj);
+		LoopControl.obj.id = order.Length - 1;
+		Assert.True (Game.RunUntil (() => LoopControl.obj.id == order.Length + 1, 10));
+		Assert.DoesNotContain ("Exception", Game.Log);
 	}
 
 	[Fact]
@@ -367,10 +372,16 @@ public class JobTests
 		foreach (string m in new[] { "HideChar", "LeftJumpChar", "RightJumpChar", "RailJump", "LookBack" })
 			Game.Click ("Character", m);
 		Assert.Equal (new[] { "HideChar", "LeftJump", "RightJump", "RailJump", "LookBack" }, Game.Find<Animator> ("Character").triggers);
+		Transform cam = GameObject.Find ("MainCamera").transform;
+		cam.position = new Vector3 (10, cam.position.y, cam.position.z);
 		Game.Click ("MainCamera", "CrashShake");
 		Host.Run (0.5f);
-		Assert.NotEqual (0, GameObject.Find ("MainCamera").transform.position.x);
+		Assert.NotEqual (10, cam.position.x);
+		Assert.InRange (cam.position.x, 8, 12);
 		Assert.Contains ("running:", Game.Log);
+		// Once the shake is over the camera follows the cart again.
+		Host.Run (10.5f);
+		Assert.InRange (cam.position.z - Player.position.z, -26, -19);
 	}
 
 	[Fact]
@@ -554,6 +565,21 @@ public class JobTests
 		Vector3 turned = ball.position;
 		Host.Run (1);
 		Assert.True (Vector3.Distance (turned, ball.position) > 0.4f);
+		// The path ends at the last control point, and the ball stops there.
+		Host.Run (60);
+		Assert.True (Vector3.Distance (new Vector3 (15, 0, 0), ball.position) <= 0.01f);
+		Assert.DoesNotContain ("Exception", Game.Log);
+
+		// On a path away from the origin a click near its first point goes back to that point.
+		Game.Start ("Path");
+		for (int i = 0; i < RTest.patharray.Count; i++)
+			RTest.patharray [i] += new Vector3 (0, 0, 20);
+		ball = GameObject.Find ("Ball").transform;
+		ball.position += new Vector3 (0, 0, 20);
+		Host.Run (1);
+		Game.Click ("Ball", "OnMouseDown");
+		Host.Run (0.5f);
+		Assert.True (Vector3.Distance (RTest.patharray [0], ball.position) < 0.5f);
 	}
 
 	[Fact]
