@@ -3,7 +3,7 @@ using System.Collections;
 
 public class CamFollow : MonoBehaviour {
 	public Transform Target ;
-	Vector3 angles ;
+	Vector3 offset ;
 	Vector3 finalpos ;
 	public static CamFollow obj;
 	bool _onShake=false;
@@ -12,14 +12,14 @@ public class CamFollow : MonoBehaviour {
 	float counter;
 	void Start () {
 		obj=this;
-		angles = Target.position - transform.position;
+		offset = Target.position - transform.position;
 	}
 	
 	void Update () {
 		if(_onShake==false)
 		{
 			
-			finalpos = Target.position - angles;
+			finalpos = Target.position - offset;
 			
 			if(RPlayer.VehicleUp==1)
 			{
