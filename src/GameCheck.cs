@@ -132,7 +132,7 @@ public class GameCheck : MonoBehaviour
         {
             col.gameObject.SetActive(false);
             RPlayer.springjump = true;
-            Invoke("ResetSpringBooster", Upgrade._sprinttimer);
+            Invoke("ResetSpringBooster", Upgrade._springtimer);
             UpgradeController.obj.ShowCharSpring();
             RAudPlayer.obj.PlaySource3Clip(0, 0, " no char sound");
         }
@@ -158,7 +158,7 @@ public class GameCheck : MonoBehaviour
     void ResetSpringBooster()
     {
         RPlayer.springjump = false;
-        Upgrade._sprinttimer = 5;
+        Upgrade._springtimer = 5;
         UpgradeController.obj.HideCharSpring();
     }
 

@@ -54,7 +54,7 @@ public class Upgrade : MonoBehaviour {
 
     public static int _magnetictimer = 5;
     public static int _shieldtimer = 5;
-    public static int _sprinttimer = 5;
+    public static int _springtimer = 5;
     public static int _doubletimer = 5;
 
     public static bool power2on = false;
@@ -669,7 +669,7 @@ public class Upgrade : MonoBehaviour {
        {
            GameController._totalkeys -=(_spr*5);
            GameController.SaveCoins();
-           _sprinttimer = 5 * (_spr + 1);
+           _springtimer = 5 * (_spr + 1);
        }
        else
        {
