@@ -11,21 +11,19 @@ public class CurvePath : MonoBehaviour {
 
 	public static Vector3 GetCurvePoint(Vector3 p1,Vector3 p2,Vector3 p3,float t )
 	{
-		Vector3 B= (1-t)*(1-t)*p1  + 2*(1-t)*t*p2  +  t*t*p3 ;
-		return B;
+		return (1-t)*(1-t)*p1  + 2*(1-t)*t*p2  +  t*t*p3 ;
 	}
 
 	public static Vector3 GetCurvePoint2(Vector3 p1,Vector3 p2,Vector3 p3,Vector3 p4,float t )
 	{
-		Vector3 B = (1 - t) * (1 - t) * (1 - t) * p1 + 3 * (1 - t) * (1 - t) * t * p2 + 3 * (1 - t) * t * t * p3 + t * t * t * p4;			
-		return B;
+		return (1 - t) * (1 - t) * (1 - t) * p1 + 3 * (1 - t) * (1 - t) * t * p2 + 3 * (1 - t) * t * t * p3 + t * t * t * p4;
 	}
 
 	public void GeneratePath(Vector3 pp1,Vector3 pp2,Vector3 pp3)
 	{
 		for(float i=0;i<=1;i+=0.02f)
 		{
-			GameObject go= (GameObject)Instantiate(obj.gameObject);
+			GameObject go= Instantiate(obj.gameObject);
 			go.transform.position=GetCurvePoint(pp1,pp2,pp3,i);
 		}
 	}
@@ -36,8 +34,7 @@ public class CurvePath : MonoBehaviour {
 		points.Clear();
 		for(int i=0;i<=10;i++)
 		{
-			Vector3 pnt = GetCurvePoint2(pp1,pp2,pp3,pp4,i*0.1f);
-			points.Add(pnt);
+			points.Add(GetCurvePoint2(pp1,pp2,pp3,pp4,i*0.1f));
 		}
 		return points;
 	}
@@ -48,8 +45,7 @@ public class CurvePath : MonoBehaviour {
 		points.Clear();
 		for(int i=0;i<=10;i++)
 		{
-			Vector3 pnt = GetCurvePoint2(pp1,pp2,pp3,pp4,i*0.1f);
-			points.Add(pnt);
+			points.Add(GetCurvePoint2(pp1,pp2,pp3,pp4,i*0.1f));
 		}
 		int pos1 = 0;
 		int pos2 = 1;
