@@ -433,15 +433,15 @@ public class LoopControl : MonoBehaviour
 
         if (id % 6==0&&id>8)
         {
-            int rr = Random.Range(0, 5);
-            if (rr <= 0)
+            int booster = Random.Range(0, 5);
+            if (booster <= 0)
             {
-                rr = 1;
-            }else if (rr > 4)
+                booster = 1;
+            }else if (booster > 4)
             {
-                rr = 4;
+                booster = 4;
             }
-            n_pc.GetComponent<PieceController>().ShowBooster(rr);
+            n_pc.GetComponent<PieceController>().ShowBooster(booster);
         }
     }
 
