@@ -7,7 +7,7 @@ public class SaveMe : MonoBehaviour
 	public GameObject bxbg;
 	public Text _tkeys; 
 	public Text _timer; 
-	int _ttxt;  
+	int _secondsleft;  
 	public Text _keytxt;
 	static int _keysreq=0;
 	public static bool _keyonce=false;
@@ -35,7 +35,7 @@ public class SaveMe : MonoBehaviour
 	void HidePopup()
 	{
 		bxbg.transform.localScale = new Vector3 (0, 0, 1);
-		_ttxt = 7;
+		_secondsleft = 7;
 		_keyonce = false;
 	}
 	void ShowPopUP()
@@ -52,13 +52,13 @@ public class SaveMe : MonoBehaviour
 	}
 	IEnumerator ShowTimer()
 	{
-		while (_ttxt > 0) {
-			_timer.text=_ttxt.ToString();
-			if(_ttxt>0)
-				_ttxt--;
+		while (_secondsleft > 0) {
+			_timer.text=_secondsleft.ToString();
+			if(_secondsleft>0)
+				_secondsleft--;
 			yield return new WaitForSeconds (1);
 		}
-		_timer.text=_ttxt.ToString();
+		_timer.text=_secondsleft.ToString();
 		ActivateFail ();
 	}
 	void ActivateFail()
